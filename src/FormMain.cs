@@ -39,7 +39,7 @@ namespace Wordbase3
         private System.Windows.Forms.Button btnCloseKeyboard;
 		private System.Windows.Forms.ImageList imageList1;
 		private System.Windows.Forms.Panel pnlNotepad;
-		private WordBase3b.ucNotepad ucNotepad1;
+		private WordBase3.ucNotepad ucNotepad1;
 		private System.Windows.Forms.Panel pnlHangman;
 		private ucHangman ucHangman1;
 		private System.Windows.Forms.MenuItem menuItem3;
@@ -144,7 +144,7 @@ namespace Wordbase3
             this.ucKeys1 = new Wordbase3.ucKeys();
             this.btnCloseKeyboard = new System.Windows.Forms.Button();
             this.pnlNotepad = new System.Windows.Forms.Panel();
-            this.ucNotepad1 = new WordBase3b.ucNotepad();
+            this.ucNotepad1 = new WordBase3.ucNotepad();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.pnlHangman = new System.Windows.Forms.Panel();
             this.ucHangman1 = new Wordbase3.ucHangman();
@@ -588,7 +588,7 @@ namespace Wordbase3
 
 		private void menuItem6_Click(object sender, System.EventArgs e)
 		{
-			if (this.ucGlossary1.mobjGlossary.FileName != "NewGlossary.wbg")
+			if (this.ucGlossary1.mobjGlossary.FileName != "")
 			{
 				this.msDictionary = this.ucGlossary1.mobjGlossary.FileName;
 				SaveConfiguration();

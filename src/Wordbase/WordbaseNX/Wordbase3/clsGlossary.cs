@@ -574,6 +574,12 @@ namespace Wordbase3
 			{
 				return ( IntToString( 965 ) );
 			}
+			//Handle the letters with tonos, as SaveAndConvertGreek writes them
+			int iTonos = "άέήίόύώΐΰ".IndexOf( (char) iIn );
+			if( iTonos > -1 )
+			{
+				return ( "αεηιουωιυ".Substring( iTonos, 1 ) );
+			}
 				
 			//Start from bottom
 			//Alpha
@@ -813,7 +819,7 @@ namespace Wordbase3
 					iTempDoublets = 1;
 				}
 				iCounter ++;
-				if( this.msFlashCard[iTempDoublets,2] == this.msFlashCard[iTempDoublets-1,2] && this.msFlashCard[iTempDoublets, 2] != null )
+				if( this.msFlashCard[iTempDoublets,2] == this.msFlashCard[iTempDoublets-1,2] && !String.IsNullOrEmpty( this.msFlashCard[iTempDoublets, 2] ) )
 				{
 					this.FlashCardNumber = iTempDoublets;
 					return true;
@@ -912,9 +918,9 @@ namespace Wordbase3
 				{
 					if( iCounter != iNotBlanks )
 					{
-						this.msFlashCard[iNotBlanks,0] = this.msFlashCard[iCounter-iBlanks,0];
-						this.msFlashCard[iNotBlanks,1] = this.msFlashCard[iCounter-iBlanks,1];
-						this.msFlashCard[iNotBlanks,2] = this.msFlashCard[iCounter-iBlanks,2];
+						this.msFlashCard[iNotBlanks,0] = this.msFlashCard[iCounter,0];
+						this.msFlashCard[iNotBlanks,1] = this.msFlashCard[iCounter,1];
+						this.msFlashCard[iNotBlanks,2] = this.msFlashCard[iCounter,2];
 					}
 					iNotBlanks ++;
 				}
@@ -1109,6 +1115,18 @@ namespace Wordbase3
 			miTrialQuestionsLeft = miTrialQuestionsLeft +
 				(miTrialTimesToAskLeft[miFlashCard] - OldNumberToRequest);
 			miTrialErrors ++;
+		}
+
+		public void TrialRight()
+		{
+			//This word has been answered right, so it is asked one time less
+			//When it has no times left it is finished, and RandomWord no longer draws it
+			miTrialTimesToAskLeft[miFlashCard] --;
+			miTrialQuestionsLeft --;
+			if( miTrialTimesToAskLeft[miFlashCard] == 0 )
+			{
+				miTrialNumberOfFlashCardsLeft --;
+			}
 		}
 
 		public bool TrialTestAnswer( string sIn1 )

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Wordbase3
+{
+	/// <summary>
+	/// Shows the keyboard layout that clsGreekTextBox types with: every letter key
+	/// with its Latin key in the corner and the Greek letter it gives
+	/// </summary>
+	public class ucKeys : System.Windows.Forms.UserControl
+	{
+		private ArrayList mcolGreekKey;
+		private string msFont = "Gentium";
+
+		public ucKeys()
+		{
+			DisplayKeys();
+		}
+
+		// This property sets the font of the Greek letters
+		public string MyFont
+		{
+			set
+			{
+				msFont = value;
+				foreach (Label lblKey in mcolGreekKey)
+				{
+					lblKey.Font = new System.Drawing.Font(msFont, 12F);
+				}
+			}
+		}
+
+		private void DisplayKeys()
+		{
+			string[] saRows = new string[] {"qwertyuiop", "asdfghjkl", "zxcvbnm"};
+			clsGreekTextBox objParser = new clsGreekTextBox();
+			this.mcolGreekKey = new ArrayList();
+
+			for (int liRow = 0; liRow < saRows.Length; liRow++)
+			{
+				for (int liIndex = 0; liIndex < saRows[liRow].Length; liIndex++)
+				{
+					char lcLatin = saRows[liRow][liIndex];
+					Label lblKey = new Label();
+					lblKey.Name = "lblKey" + lcLatin.ToString();
+					lblKey.BackColor = Color.White;
+					lblKey.BorderStyle = BorderStyle.FixedSingle;
+					lblKey.TextAlign = ContentAlignment.MiddleCenter;
+					lblKey.Size = new Size(48, 48);
+					lblKey.Location = new Point(24 + liRow * 24 + liIndex * 56, 40 + liRow * 56);
+					lblKey.Font = new System.Drawing.Font(msFont, 12F);
+					lblKey.Text = ((char)objParser.ParseToGreek(lcLatin)).ToString();
+
+					Label lblLatin = new Label();
+					lblLatin.Location = new Point(1, 1);
+					lblLatin.Size = new Size(16, 16);
+					lblLatin.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
+					lblLatin.Text = lcLatin.ToString();
+					lblKey.Controls.Add(lblLatin);
+
+					this.mcolGreekKey.Add(lblKey);
+					this.Controls.Add(lblKey);
+				}
+			}
+			objParser.Dispose();
+		}
+	}
+}
