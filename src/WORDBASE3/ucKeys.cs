@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,7 +10,6 @@ namespace Wordbase3
 	/// </summary>
 	public class ucKeys : System.Windows.Forms.UserControl
 	{
-		private ArrayList mcolGreekKey;
 		private string msFont = "Gentium";
 
 		public ucKeys()
@@ -25,7 +23,7 @@ namespace Wordbase3
 			set
 			{
 				msFont = value;
-				foreach (Label lblKey in mcolGreekKey)
+				foreach (Label lblKey in this.Controls)
 				{
 					lblKey.Font = new System.Drawing.Font(msFont, 12F);
 				}
@@ -36,7 +34,6 @@ namespace Wordbase3
 		{
 			string[] saRows = new string[] {"qwertyuiop", "asdfghjkl", "zxcvbnm"};
 			clsGreekTextBox objParser = new clsGreekTextBox();
-			this.mcolGreekKey = new ArrayList();
 
 			for (int liRow = 0; liRow < saRows.Length; liRow++)
 			{
@@ -60,7 +57,6 @@ namespace Wordbase3
 					lblLatin.Text = lcLatin.ToString();
 					lblKey.Controls.Add(lblLatin);
 
-					this.mcolGreekKey.Add(lblKey);
 					this.Controls.Add(lblKey);
 				}
 			}
