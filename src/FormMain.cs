@@ -697,6 +697,7 @@ namespace Wordbase3
 						
 					}
 				}
+				this.Menu = null;
 				Application.Exit();
 			}
 		}

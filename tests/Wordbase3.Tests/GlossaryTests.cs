@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -42,6 +43,13 @@ namespace Wordbase3.Tests
 			Assert.Equal("word, speech, reason", Get<TextBox>(glossary1, "textTranslation").Text);
 			Assert.Equal("Glossary 2: NewGlossary2.wbg", Get<Label>(glossary2, "lblGlossary1").Text);
 			Assert.True(glossary2.mobjGlossary.IsEmpty());
+		}
+
+		[Fact]
+		public void TheStartSaysItIsATrialVersionAndEndsWhenAnswered()
+		{
+			MethodInfo start = typeof(formMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+			Assert.Equal(new[] { "This is a trial version!\n\nPlease visit homepage to download new version!" }, Answer(DialogResult.Cancel, () => start.Invoke(null, null)));
 		}
 
 		[Fact]
