@@ -10,8 +10,6 @@ namespace Wordbase3
 	/// </summary>
 	public class ucKeys : System.Windows.Forms.UserControl
 	{
-		private string msFont = "Gentium";
-
 		public ucKeys()
 		{
 			DisplayKeys();
@@ -22,10 +20,9 @@ namespace Wordbase3
 		{
 			set
 			{
-				msFont = value;
 				foreach (Label lblKey in this.Controls)
 				{
-					lblKey.Font = new System.Drawing.Font(msFont, 12F);
+					lblKey.Font = new System.Drawing.Font(value, 12F);
 				}
 			}
 		}
@@ -47,7 +44,7 @@ namespace Wordbase3
 					lblKey.TextAlign = ContentAlignment.MiddleCenter;
 					lblKey.Size = new Size(48, 48);
 					lblKey.Location = new Point(24 + liRow * 24 + liIndex * 56, 40 + liRow * 56);
-					lblKey.Font = new System.Drawing.Font(msFont, 12F);
+					lblKey.Font = new System.Drawing.Font("Gentium", 12F);
 					lblKey.Text = ((char)objParser.ParseToGreek(lcLatin)).ToString();
 
 					Label lblLatin = new Label();
