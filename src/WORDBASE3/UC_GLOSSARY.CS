@@ -371,6 +371,7 @@ namespace Wordbase3
 				{
 					this.mobjGlossary.NewGlossary();
 					this.mobjGlossary.FlashCardNumber = 0;
+					this.MyText();
 					DisplayFlashcard();
 				}
 			}
@@ -472,7 +473,7 @@ namespace Wordbase3
 		}
 
 		// This procedure displays the current flashcard in the text boxes
-		private void DisplayFlashcard()
+		public void DisplayFlashcard()
 		{
 			int iFlashcardNumberForText = this.mobjGlossary.FlashCardNumber + 1;
 			this.textGreek.Text = this.mobjGlossary.Greek;
@@ -669,7 +670,7 @@ namespace Wordbase3
 				{
 					// New glossary - as per default on the glossary positioned on
 					// flashcard 1
-					this.mobjGlossary.FlashCardNumber = 0;
+					iFlashCardNumberCurrent = 0;
 				}
 				else
 				{
@@ -697,6 +698,7 @@ namespace Wordbase3
 			{
 				// Get file name
 				string sCompleteFileName = dlgFileOpen.FileName;
+				this.mobjGlossary.FlashCardNumber = iFlashCardNumberCurrent;
 
 				// See if it's a .wbg file
 				if(dlgFileOpen.FileName.EndsWith("wbg"))
@@ -744,9 +746,6 @@ namespace Wordbase3
 		// OpenNewFile procedure.
 		public bool OpenGlossary(string sFileName)
 		{
-			// Start at flashcard number 0 in the glossary to be loaded
-			this.mobjGlossary.FlashCardNumber = 0;
-
 			// Close the current so that it's closed properly (any merging is over and everything...)
 			bool bOk = CloseGlossary();
 			if(bOk == false)
@@ -754,6 +753,9 @@ namespace Wordbase3
 				// They choose to cancel the operation
 				return false;
 			}
+
+			// Start at flashcard number 0 in the glossary to be loaded
+			this.mobjGlossary.FlashCardNumber = 0;
 			
 			// Open glossary and set file name and flashcard to 0
 			OpenNewFile(sFileName);

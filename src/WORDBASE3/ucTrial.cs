@@ -554,6 +554,7 @@ namespace Wordbase3
 			if (iWordsLeft > 0)	
 			{
 				mucGlossary1.mobjGlossary.FindRandomWord();
+				mucGlossary1.DisplayFlashcard();
 				if (cmbTranslate.SelectedIndex == 0) 
 				{
 					lblAsk.Text = mucGlossary1.mobjGlossary.Greek;

@@ -55,8 +55,9 @@ namespace Wordbase3.Tests
 		[Fact]
 		public void AGrwGlossaryOpensWithItsGreekConvertedAndAWbgMergesFromTheCurrentCard()
 		{
-			Call(glossary2, "OpenOldFile", TempFile(".grw", "l1ogos\r\nword\r\n", Encoding.UTF7));
+			Call(glossary2, "OpenOldFile", TempFile(".grw", "l1ogos\r\nword\r\n42h 42i 52y 53y 16v 26v\r\nwho\r\n", Encoding.UTF7));
 			Assert.Equal("λόγος", Card(glossary2.mobjGlossary, 0));
+			Assert.Equal("ἣ ἳ ὒ ὖ ῴ ῲ", Card(glossary2.mobjGlossary, 1));
 
 			glossary1.mobjGlossary.FlashCardNumber = 10;
 			Call(glossary1, "OpenNewFile", TempFile(".wbg", "ὕδωρ\nwater\n", Encoding.UTF8));
@@ -68,8 +69,11 @@ namespace Wordbase3.Tests
 		public void ASavedGlossaryHoldsTheLinePairsItWasOpenedFrom()
 		{
 			string path = TempFile(".wbg", "", Encoding.UTF8);
+			glossary1.mobjGlossary.FlashCardNumber = glossary1.mobjGlossary.MaxFlashCardNumber;
+			glossary1.mobjGlossary.SaveGreek = "ὁ";
+			glossary1.mobjGlossary.SaveLatin = "the";
 			Assert.True(glossary1.mobjGlossary.SaveFile(path));
-			Assert.Equal(File.ReadAllLines("Dictionary.wbg"), File.ReadAllLines(path));
+			Assert.Equal(File.ReadAllLines("Dictionary.wbg").Concat(new[] { "ὁ", "the" }), File.ReadAllLines(path));
 			Assert.True(glossary2.OpenGlossary(path));
 			Assert.Equal("λόγος", Get<TextBox>(glossary2, "textGreek").Text);
 		}
@@ -84,6 +88,7 @@ namespace Wordbase3.Tests
 			Answer(DialogResult.No, () => Click(glossary1, "toolBarNew"));
 			Assert.True(glossary1.mobjGlossary.IsEmpty());
 			Assert.Equal("", glossary1.mobjGlossary.FileName);
+			Assert.Equal("Glossary 1: NewGlossary1.wbg", Get<Label>(glossary1, "lblGlossary1").Text);
 		}
 
 		[Fact]
@@ -92,6 +97,15 @@ namespace Wordbase3.Tests
 			Click(glossary2, "toolBarDictionary");
 			Assert.Equal("Glossary 2: Dictionary.wbg", Get<Label>(glossary2, "lblGlossary1").Text);
 			Assert.Equal("λόγος", Get<TextBox>(glossary2, "textGreek").Text);
+
+			// Cancelled, the dictionary and Open leave the shown card the one that an edit goes to
+			Call(glossary1, "scrollFlashCard_Scroll", null, new ScrollEventArgs(ScrollEventType.SmallIncrement, 2));
+			glossary1.mobjGlossary.GlossaryChanged = true;
+			Answer(DialogResult.Cancel, () => Click(glossary1, "toolBarDictionary"));
+			Assert.Equal(2, glossary1.mobjGlossary.FlashCardNumber);
+			glossary1.mobjGlossary.GlossaryChanged = false;
+			Assert.Equal(2, Answer(DialogResult.No, () => Click(glossary1, "toolBarOpen")).Count);
+			Assert.Equal(2, glossary1.mobjGlossary.FlashCardNumber);
 		}
 
 		[Fact]
@@ -131,6 +145,8 @@ namespace Wordbase3.Tests
 			Click(glossary1, "toolBarFindNext");
 			Assert.Equal("οἰκία", greek1.Text);
 
+			glossary1.mobjGlossary.FlashCardNumber = 10;
+			Call(glossary1, "OpenNewFile", TempFile(".wbg", "ἵππος\n", Encoding.UTF8));
 			Assert.Equal(new[] { "Find", "Not found" }, Answer(DialogResult.OK, () => Click(glossary1, "toolBarFind"), form => Get<TextBox>(form, "textSearch").Text = "horse"));
 			Assert.Equal("οἰκία", greek1.Text);
 		}
@@ -159,6 +175,9 @@ namespace Wordbase3.Tests
 			glossary1.mobjGlossary.FlashCardNumber = 0;
 			Click(glossary1, "toolBarLook");
 			Assert.Equal(10, glossary1.mobjGlossary.FlashCardNumber);
+
+			Click(glossary1, "toolBarNew");
+			Assert.Equal(new[] { "No doublet found!" }, Answer(DialogResult.OK, () => Click(glossary1, "toolBarLook")));
 		}
 
 		[Fact]

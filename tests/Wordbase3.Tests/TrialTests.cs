@@ -69,6 +69,7 @@ namespace Wordbase3.Tests
 		public void TheTrialTypesGreekAndEnterChecksTheAnswer()
 		{
 			ucTrial trial = Get<ucTrial>(main, "ucTrial1");
+			Call(glossary1, "scrollFlashCard_Scroll", null, new ScrollEventArgs(ScrollEventType.SmallIncrement, 1));
 			Call(main, "menuItem7_Click", null, EventArgs.Empty);
 			Get<ComboBox>(trial, "cmbTranslate").SelectedIndex = 1;
 			Get<TextBox>(trial, "txtTo").Text = "1";
@@ -83,6 +84,10 @@ namespace Wordbase3.Tests
 			Assert.Equal("λογοσ", answer.Text);
 			Assert.Equal(new[] { "No words left!" }, Answer(DialogResult.OK, () => Type(answer, "\r")));
 			Assert.Equal(0, glossary1.mobjGlossary.TrialWordsLeft);
+
+			// Back in the glossary, the card shown is the one that an edit goes to (the last one asked)
+			Call(main, "menuItem2_Click", null, EventArgs.Empty);
+			Assert.Equal("λόγος", Get<TextBox>(glossary1, "textGreek").Text);
 		}
 
 		ucHangman StartHangman(int stepsToHanging)
@@ -117,7 +122,7 @@ namespace Wordbase3.Tests
 			Assert.Equal(Color.LightGray, Get<ArrayList>(hangman, "mcolKey").Cast<Label>().Single(key => key.Text == "λ").BackColor);
 			Guess(hangman, "b");
 			Assert.True(Get<PictureBox>(hangman, "pictHangMan2").Visible);
-			foreach (string key in new[] { "o", "g", "w" })
+			foreach (string key in new[] { "o", "g", "s" })
 			{
 				Guess(hangman, key);
 			}
@@ -128,8 +133,20 @@ namespace Wordbase3.Tests
 		}
 
 		[Fact]
+		public void HangmanTakesAWordOfFiftyLettersAndMore()
+		{
+			glossary1.mobjGlossary.SaveGreek = "ἀγγέλλω, ἀγγελῶ, ἤγγειλα, ἤγγελκα, ἤγγελμαι, ἠγγέλθην";
+			ucHangman hangman = Get<ucHangman>(main, "ucHangman1");
+			Call(main, "menuItem5_Click", null, EventArgs.Empty);
+			Get<TextBox>(hangman, "txtTo").Text = "1";
+			Call(hangman, "cmdStartHangman_Click", null, EventArgs.Empty);
+			Assert.StartsWith(" _ _ _ _ _ _ _ ,_ _ _ _ _ _ _ ,", Get<Label>(hangman, "lblGreek").Text);
+		}
+
+		[Fact]
 		public void HangmanCopiesALostWordToGlossary2()
 		{
+			Call(glossary1, "scrollFlashCard_Scroll", null, new ScrollEventArgs(ScrollEventType.SmallIncrement, 1));
 			ucHangman hangman = StartHangman(6);
 			Guess(hangman, "b");
 			Assert.True(Get<PictureBox>(hangman, "pictHangMan8").Visible);
@@ -139,6 +156,7 @@ namespace Wordbase3.Tests
 			Call(hangman, "cmdNextWord_Click", null, EventArgs.Empty);
 			Assert.Equal("λόγος", glossary2.mobjGlossary.Greek);
 			Assert.Equal(1, glossary1.mobjGlossary.TrialErrors);
+			Assert.Equal("λόγος", Get<TextBox>(glossary1, "textGreek").Text);
 		}
 	}
 }

@@ -349,11 +349,13 @@ namespace Wordbase3
 			if (liWordsLeft > 0)
 			{
 				mucGlossary1.mobjGlossary.FindRandomWord();
+				mucGlossary1.DisplayFlashcard();
 				string lsWord;
 				lsWord = mucGlossary1.mobjGlossary.Greek;
 				this.miCharactersInWord = lsWord.Length;
+				msHangingWord = new string[this.miCharactersInWord + 1,4];
 				int liIndex;
-				for (liIndex = 0; liIndex < 50; liIndex++)
+				for (liIndex = 0; liIndex <= this.miCharactersInWord; liIndex++)
 				{
 					msHangingWord[liIndex, 3] = "0";
 				}
@@ -444,7 +446,8 @@ namespace Wordbase3
 			int liIndex;
 			bool blIsInWord = false;
 			string lsSortDown;
-			lsSortDown = this.textGreek.Text;
+			// the word's sigmas are hidden as terminal sigma, so a typed sigma is one too
+			lsSortDown = this.textGreek.Text.Replace('σ', 'ς');
 			if (lsSortDown == " ")
 			{
 				Label lblKey;

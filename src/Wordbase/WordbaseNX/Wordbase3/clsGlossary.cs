@@ -200,7 +200,7 @@ namespace Wordbase3
 					cLetter = 'ἥ';
 					sOld = "41" + caEta.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = '̝';
+					cLetter = 'ἣ';
 					sOld = "42" + caEta.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ἧ';
@@ -218,7 +218,7 @@ namespace Wordbase3
 					cLetter = 'ἵ';
 					sOld = "41" + caIota.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ἴ';
+					cLetter = 'ἳ';
 					sOld = "42" + caIota.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ἷ';
@@ -251,10 +251,10 @@ namespace Wordbase3
 					cLetter = 'ὔ';
 					sOld = "51" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ὢ';
+					cLetter = 'ὒ';
 					sOld = "52" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ὦ';
+					cLetter = 'ὖ';
 					sOld = "53" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ΰ';
@@ -272,10 +272,10 @@ namespace Wordbase3
 					cLetter = 'ὂ';
 					sOld = "52" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ῶ';
+					cLetter = 'ῴ';
 					sOld = "16" + caOmega2.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ῴ';
+					cLetter = 'ῲ';
 					sOld = "26" + caOmega2.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῷ';
@@ -834,6 +834,7 @@ namespace Wordbase3
 			{
 				this.msFlashCard[iCounter,0] = null;
 				this.msFlashCard[iCounter,1] = null;
+				this.msFlashCard[iCounter,2] = null;
 			}
 			this.miFlashCard = 0;
 			this.msFileName = "";
@@ -846,7 +847,7 @@ namespace Wordbase3
 			try
 			{
 				StreamWriter swOut = new StreamWriter( sFileName );
-				for( Int32 iCounter=0;iCounter<this.MaxFlashCardNumber;iCounter++ )
+				for( Int32 iCounter=0;iCounter<this.miMaxFlashCardNumber;iCounter++ )
 				{
 					//Don't save empty cards and don't save without a translation
 					//although right now there isn't any such thing as no translation
@@ -885,7 +886,7 @@ namespace Wordbase3
 				if( this.msFlashCard[iCounter,0] != null )
 				{
 					if( this.msFlashCard[iCounter,0].IndexOf( msSearchFor ) > -1 || 
-						this.msFlashCard[iCounter,1].IndexOf( this.msSearchFor ) > -1 || 
+						( this.msFlashCard[iCounter,1] != null && this.msFlashCard[iCounter,1].IndexOf( this.msSearchFor ) > -1 ) || 
 						this.msFlashCard[iCounter,2].IndexOf( this.msSearchFor ) > -1 )
 					{
 						this.FlashCardNumber = iCounter;
