@@ -1,16 +1,12 @@
-#pragma warning disable 1587
-
-/// <summary>
-/// Class for managing the internal representation of the glossary
-/// </summary>
-#pragma warning restore
-
 using System;
 using System.IO;
 using System.Windows.Forms;
 
 namespace Wordbase3
 {
+	/// <summary>
+	/// Class for managing the internal representation of the glossary
+	/// </summary>
 	public class clsGlossary
 	{
 		//This class doesn't know wether it is being used as shareware - to do this it needs to
@@ -129,20 +125,20 @@ namespace Wordbase3
 					string st = value;
 					char caAlpha = 'α';
 					char caEpsilon = 'ε';
-					char caOmega = 'ο';
-					char caOmega2 = 'ω';
+					char caOmicron = 'ο';
+					char caOmega = 'ω';
 					char caEta = 'η';
 					char caIota = 'ι';
 					char cRho = 'ρ';
 					char cSigma = 'σ';
-					char cSigma2 = 'ς';
+					char cFinalSigma = 'ς';
 					char cUpsilon = 'υ';
 					char cLetter ;
 					string sOld;
 					int iLen;
 
 					//Convert all the final sigma into sigma
-					st = st.Replace( cSigma2, cSigma );
+					st = st.Replace( cFinalSigma, cSigma );
 							
 					//This gets multiple accents. Combcomb:
 					cLetter = 'ᾅ';
@@ -239,9 +235,6 @@ namespace Wordbase3
 					cLetter = 'ὕ';
 					sOld = "41" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
-					cLetter = 'ὕ';
-					sOld = "41" + cUpsilon.ToString();
-					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὓ';
 					sOld = "42" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
@@ -261,47 +254,47 @@ namespace Wordbase3
 					sOld = "71" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὅ';
-					sOld = "41" + caOmega.ToString();
+					sOld = "41" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὃ';
-					sOld = "42" + caOmega.ToString();
+					sOld = "42" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὄ';
-					sOld = "51" + caOmega.ToString();
+					sOld = "51" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὂ';
-					sOld = "52" + caOmega.ToString();
+					sOld = "52" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῴ';
-					sOld = "16" + caOmega2.ToString();
+					sOld = "16" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῲ';
-					sOld = "26" + caOmega2.ToString();
+					sOld = "26" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῷ';
-					sOld = "36" + caOmega2.ToString();
+					sOld = "36" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὥ';
-					sOld = "41" + caOmega2.ToString();
+					sOld = "41" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὣ';
-					sOld = "42" + caOmega2.ToString();
+					sOld = "42" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὧ';
-					sOld = "43" + caOmega2.ToString();
+					sOld = "43" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὤ';
-					sOld = "51" + caOmega2.ToString();
+					sOld = "51" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὢ';
-					sOld = "52" + caOmega2.ToString();
+					sOld = "52" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὦ';
-					sOld = "53" + caOmega2.ToString();
+					sOld = "53" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 
 					//This gets single accents. Singsing:
-					//caAlpha,caEpsilon,caOmega,caOmega2,caEta,caIota,cRho,cSigma,cSigma2,cUpsilon
+					//caAlpha,caEpsilon,caOmicron,caOmega,caEta,caIota,cRho,cSigma,cFinalSigma,cUpsilon
 					//αεοωηιρσςυ
 					cLetter = 'ά';
 					sOld = "1" + caAlpha.ToString();
@@ -337,19 +330,19 @@ namespace Wordbase3
 					sOld = "7" + caIota.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ό';
-					sOld = "1" + caOmega.ToString();
+					sOld = "1" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὸ';
-					sOld = "2" + caOmega.ToString();
+					sOld = "2" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὁ';
-					sOld = "4" + caOmega.ToString();
+					sOld = "4" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῥ';
 					sOld = "4" + cRho.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὀ';
-					sOld = "5" + caOmega.ToString();
+					sOld = "5" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ύ';
 					sOld = "1" + cUpsilon.ToString();
@@ -367,22 +360,22 @@ namespace Wordbase3
 					sOld = "5" + cUpsilon.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ώ';
-					sOld = "1" + caOmega2.ToString();
+					sOld = "1" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὼ';
-					sOld = "2" + caOmega2.ToString();
+					sOld = "2" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῶ';
-					sOld = "3" + caOmega2.ToString();
+					sOld = "3" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὡ';
-					sOld = "4" + caOmega2.ToString();
+					sOld = "4" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὠ';
-					sOld = "5" + caOmega2.ToString();
+					sOld = "5" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ῳ';
-					sOld = "6" + caOmega2.ToString();
+					sOld = "6" + caOmega.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ή';
 					sOld = "1" + caEta.ToString();
@@ -403,10 +396,10 @@ namespace Wordbase3
 					sOld = "5" + caAlpha.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὁ';
-					sOld = "4" + caOmega.ToString();
+					sOld = "4" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ὀ';
-					sOld = "5" + caOmega.ToString();
+					sOld = "5" + caOmicron.ToString();
 					st = st.Replace( sOld, cLetter.ToString() );
 					cLetter = 'ἡ';
 					sOld = "4" + caEta.ToString();
@@ -440,7 +433,7 @@ namespace Wordbase3
 					{
 						sOld = st.Substring( 0, iLen-1 );
 						sNew1 = st.Substring( iLen-1, 1 );
-						sNew1 = sNew1.Replace( cSigma, cSigma2 );
+						sNew1 = sNew1.Replace( cSigma, cFinalSigma );
 						st = sOld + sNew1;
 					}
 					
@@ -454,7 +447,7 @@ namespace Wordbase3
 			set
 			{
 				int iCounter;
-				int iDoubletCounter;
+				int iLength;
 				string sTemp;
 
 				this.msFlashCard[this.miFlashCard,0] = value;
@@ -470,14 +463,12 @@ namespace Wordbase3
 				}
 				string sOutput = "";
 				for( 
-					iCounter = 0, iDoubletCounter = sTemp.Length; 
-					iCounter < iDoubletCounter; 
+					iCounter = 0, iLength = sTemp.Length; 
+					iCounter < iLength; 
 					iCounter++ 
 				)
 				{
-					char cTemp = char.Parse(sTemp.Substring(iCounter,1));
-					int iTemp = cTemp ;
-					sOutput = sOutput + ConvertToSort( iTemp );
+					sOutput = sOutput + ConvertToSort( sTemp[iCounter] );
 				}
 
 				//Sort out the Greek for real
@@ -710,15 +701,12 @@ namespace Wordbase3
 
 		private string IntToString( int iIn )
 		{
-			Char c;
-			c = (char) iIn ;
-			return ( c.ToString() );
+			return ( ((char) iIn).ToString() );
 		}
 
 		public void DeleteFlashcard()
 		{
-			Int32 iCounter = this.FlashCardNumber;
-			Int32 iTemp = iCounter;
+			Int32 iTemp = this.FlashCardNumber;
 			for( ;iTemp < this.miMaxFlashCardNumber-1;iTemp++ )
 			{
 				Int32 iTemp1 = iTemp + 1;
@@ -751,7 +739,7 @@ namespace Wordbase3
 			return -1;
 		}
 
-		public Int32 FirstOccupied()
+		public Int32 LastOccupied()
 		{
 			//This function returns the last occupied flashcard
 			for( Int32 iCounter=this.miMaxFlashCardNumber-1;iCounter>-1;iCounter-- )
@@ -1052,8 +1040,7 @@ namespace Wordbase3
 
 		public void FindRandomWord()
 		{
-			int iMaxFlashCardNumber = this.miMaxFlashCardNumber;
-			int iTempMax = iMaxFlashCardNumber;
+			int iTempMax = this.miMaxFlashCardNumber;
 			bool bTry = true;
 			int iRandom = 0;
 			while( bTry )
@@ -1130,15 +1117,15 @@ namespace Wordbase3
 			}
 		}
 
-		public bool TrialTestAnswer( string sIn1 )
+		public bool TrialTestAnswer( string sAnswer )
 		{
 			//Replace any final sigma with normal sigma, as done when typing it in - otherwise they don't match
-			char charSigma = 'σ'; //σ
-			char charSigma2 = 'ς'; //ς
-			string sIn1_1 = sIn1.Replace(charSigma2, charSigma);
-			if( ( sIn1 == this.msFlashCard[this.miFlashCard,0] ) ||
-				( sIn1 == this.msFlashCard[this.miFlashCard,1] ) ||
-				( sIn1_1 == this.msFlashCard[this.miFlashCard,2] ) )
+			char charSigma = 'σ';
+			char charFinalSigma = 'ς';
+			string sAnswerNoFinalSigma = sAnswer.Replace(charFinalSigma, charSigma);
+			if( ( sAnswer == this.msFlashCard[this.miFlashCard,0] ) ||
+				( sAnswer == this.msFlashCard[this.miFlashCard,1] ) ||
+				( sAnswerNoFinalSigma == this.msFlashCard[this.miFlashCard,2] ) )
 			{
 				return true;
 			}

@@ -298,7 +298,7 @@ namespace Wordbase3
 		public void PrepareHangman()
 		{
 			int liTo;
-			liTo = this.mucGlossary1.mobjGlossary.FirstOccupied();
+			liTo = this.mucGlossary1.mobjGlossary.LastOccupied();
 			liTo = liTo + 1;
 			this.txtFrom.Text = "1";
 			this.txtTo.Text = liTo.ToString();

@@ -485,13 +485,13 @@ namespace Wordbase3
 
 		public void PreparePnlTrial1() 
 		{
-			int iFirstFree;
+			int iLastOccupied;
 
-			iFirstFree = mucGlossary1.mobjGlossary.FirstOccupied();
-			iFirstFree++;
+			iLastOccupied = mucGlossary1.mobjGlossary.LastOccupied();
+			iLastOccupied++;
 
 			txtFrom.Text = "1";
-			txtTo.Text = iFirstFree.ToString();
+			txtTo.Text = iLastOccupied.ToString();
 
 			pnlWordTrial1.Visible = false;
 			pnlWordTrial2.Visible = false;
