@@ -522,8 +522,8 @@ namespace Wordbase3
 			int v = pnlHangman.Height - 16;
 			ucHangman1.Size = new Size(h, v);
 			menuItem5.Checked = true;
-			ucHangman1.ucGlossay1 = ucGlossary1;
-			ucHangman1.ucGlossay2 = ucGlossary2;
+			ucHangman1.ucGlossary1 = ucGlossary1;
+			ucHangman1.ucGlossary2 = ucGlossary2;
 			ucHangman1.PrepareHangman();
 		}
 
@@ -541,8 +541,8 @@ namespace Wordbase3
 			int v = this.pnlTrial.Height - 16;
 			ucTrial1.Size = new Size(h, v);
 			menuItem7.Checked = true;
-			ucTrial1.ucGlossay1 = this.ucGlossary1;
-			ucTrial1.ucGlossay2 = this.ucGlossary2;
+			ucTrial1.ucGlossary1 = this.ucGlossary1;
+			ucTrial1.ucGlossary2 = this.ucGlossary2;
 			ucTrial1.PreparePnlTrial1();
 		}
 

@@ -108,19 +108,18 @@ namespace Wordbase3
 			}
 		}
 		
-		public ucGlossary ucGlossay1
+		public ucGlossary ucGlossary1
 		{
 			set{mucGlossary1 = value;}
 		}
-		public ucGlossary ucGlossay2
+		public ucGlossary ucGlossary2
 		{
 			set{mucGlossary2 = value;}
 		}
 		private void EnterOnControl(System.Object sender, System.Windows.Forms.KeyEventArgs ex)
 		{
-			if (ex.KeyValue == 13) 
+			if (ex.KeyCode == Keys.Return) 
 			{
-				// 13 = Carriage Return
 				if (sender == txtFrom)
 				{
 					this.txtTo.Focus();
@@ -268,13 +267,13 @@ namespace Wordbase3
 
 		private void Button_GotFocus(object sender, System.EventArgs e)
 		{
-			Button liButton = this.DetermineButton(sender);
-			liButton.BackColor = Color.LightGreen;
+			Button lcmdButton = this.DetermineButton(sender);
+			lcmdButton.BackColor = Color.LightGreen;
 		}
 		private void Button_LostFocus(object sender, System.EventArgs e)
 		{
-			Button liButton = this.DetermineButton(sender);
-			liButton.BackColor = SystemColors.Control;
+			Button lcmdButton = this.DetermineButton(sender);
+			lcmdButton.BackColor = SystemColors.Control;
 		}
 
 		private void cmdStartHangman_Click(object sender, System.EventArgs e)
@@ -283,16 +282,16 @@ namespace Wordbase3
 		}
 		private Button DetermineButton(object sender)
 		{
-			Button liButton;
+			Button lcmdButton;
 			if (sender == this.cmdStartHangman)
 			{
-				liButton = cmdStartHangman;
+				lcmdButton = cmdStartHangman;
 			}
 			else
 			{
-				liButton = this.cmdNextWord;
+				lcmdButton = this.cmdNextWord;
 			}
-			return liButton;
+			return lcmdButton;
 		}
 
 		public void PrepareHangman()
@@ -362,7 +361,7 @@ namespace Wordbase3
 				for (liIndex = 0; liIndex < this.miCharactersInWord; liIndex++)
 				{
 					char lcChar;
-					lcChar = char.Parse(lsWord.Substring(liIndex,1));
+					lcChar = lsWord[liIndex];
 					int liCharNr;
 					liCharNr = lcChar;
 					msHangingWord[liIndex, 0] = lsWord.Substring(liIndex,1);
@@ -415,9 +414,9 @@ namespace Wordbase3
 
 			statusBarPanel1.Text = "Flashcards in trial: " + liCards.ToString(); 
 			statusBarPanel2.Text = "Questions left: " + liWordsLeft.ToString(); 
-			double liProcent;
-			liProcent = (double)liErrors / (double)liCards;
-			int liPercentageErrors = (int) ((Math.Round(liProcent, 2) * 100));
+			double ldPercent;
+			ldPercent = (double)liErrors / liCards;
+			int liPercentageErrors = (int) ((Math.Round(ldPercent, 2) * 100));
 			statusBarPanel3.Text = "Errors: " + liErrors.ToString() + " (" +  liPercentageErrors.ToString() + "%)";
 			this.miPicture = this.cmStepsToHanging.SelectedIndex;
 			this.ShowPicture();

@@ -474,11 +474,11 @@ namespace Wordbase3
 			}
 		}
 
-		public ucGlossary ucGlossay1
+		public ucGlossary ucGlossary1
 		{
 			set {mucGlossary1=value;}
 		}
-		public ucGlossary ucGlossay2
+		public ucGlossary ucGlossary2
 		{
 			set {mucGlossary2=value;}
 		}
@@ -545,7 +545,7 @@ namespace Wordbase3
 		private void NextWord()
 		{
 			int iWordsLeft, iNumberOfFlashCards, iErrors ;
-			double iPercent;
+			double dPercent;
 			
 			iWordsLeft = mucGlossary1.mobjGlossary.TrialWordsLeft;
 			iNumberOfFlashCards = mucGlossary1.mobjGlossary.TrialNumberOfFlashCards;
@@ -582,9 +582,9 @@ namespace Wordbase3
 
 			statusBarPanel1.Text = "Flashcards in trial: " + iNumberOfFlashCards ;
 			statusBarPanel2.Text = "Questions left: " + iWordsLeft;
-			iPercent = (double) iErrors / (double) iNumberOfFlashCards;
-			iPercent = (int) (System.Math.Round(iPercent,2) * 100);
-			statusBarPanel3.Text = "Errors: " + iErrors + " (" + iPercent + "%)";
+			dPercent = (double) iErrors / iNumberOfFlashCards;
+			dPercent = (int) (System.Math.Round(dPercent,2) * 100);
+			statusBarPanel3.Text = "Errors: " + iErrors + " (" + dPercent + "%)";
 		}
 
 		#region is this numeric?
@@ -727,7 +727,7 @@ namespace Wordbase3
 
 		private void EnterOnControl(object sender, System.Windows.Forms.KeyEventArgs ex)
 		{
-			if (ex.KeyValue == 13) 
+			if (ex.KeyCode == Keys.Return) 
 			{
 				if (sender.Equals(cmbTranslate)) 
 				{
