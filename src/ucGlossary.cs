@@ -30,7 +30,7 @@ namespace Wordbase3
 		private System.Windows.Forms.ToolBarButton toolBarLook;
 		private System.Windows.Forms.ToolBarButton toolBarSpace3;
 		private System.Windows.Forms.ToolBarButton toolBarDelete;
-		private System.Windows.Forms.Label lblGlossary1;
+		private System.Windows.Forms.Label lblGlossary;
 		private System.Windows.Forms.TextBox textFlashcardNumber;
 		private System.Windows.Forms.HScrollBar scrollFlashCard;
 		private System.Windows.Forms.ToolBarButton toolBarInsert;
@@ -57,7 +57,7 @@ namespace Wordbase3
 
 			// This catches a key down event in the flashcard number text box
 			this.textFlashcardNumber.KeyDown += 
-				new KeyEventHandler(this.textFlashcardNumber_KeyPress);
+				new KeyEventHandler(this.textFlashcardNumber_KeyDown);
 
 			// This catches an event when one of the text boxes has lost focus
 			this.textGreek.SaveMePlease += new clsGreekTextBox.GreekTextBoxEvents(SaveMePlease_Event);
@@ -120,7 +120,7 @@ namespace Wordbase3
 			this.toolBarInsert = new System.Windows.Forms.ToolBarButton();
 			this.toolBarSpace4 = new System.Windows.Forms.ToolBarButton();
 			this.toolBarSort = new System.Windows.Forms.ToolBarButton();
-			this.lblGlossary1 = new System.Windows.Forms.Label();
+			this.lblGlossary = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
 			// imageList1
@@ -288,17 +288,17 @@ namespace Wordbase3
 			this.toolBarSort.ImageIndex = 10;
 			this.toolBarSort.ToolTipText = "Sort according to Greek";
 			// 
-			// lblGlossary1
+			// lblGlossary
 			// 
-			this.lblGlossary1.BackColor = System.Drawing.SystemColors.Desktop;
-			this.lblGlossary1.Dock = System.Windows.Forms.DockStyle.Top;
-			this.lblGlossary1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
-			this.lblGlossary1.ForeColor = System.Drawing.SystemColors.Window;
-			this.lblGlossary1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-			this.lblGlossary1.Name = "lblGlossary1";
-			this.lblGlossary1.Size = new System.Drawing.Size(640, 23);
-			this.lblGlossary1.TabIndex = 7;
-			this.lblGlossary1.Text = "Glossary 1: diction";
+			this.lblGlossary.BackColor = System.Drawing.SystemColors.Desktop;
+			this.lblGlossary.Dock = System.Windows.Forms.DockStyle.Top;
+			this.lblGlossary.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+			this.lblGlossary.ForeColor = System.Drawing.SystemColors.Window;
+			this.lblGlossary.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+			this.lblGlossary.Name = "lblGlossary";
+			this.lblGlossary.Size = new System.Drawing.Size(640, 23);
+			this.lblGlossary.TabIndex = 7;
+			this.lblGlossary.Text = "Glossary 1: diction";
 			// 
 			// ucGlossary
 			// 
@@ -309,7 +309,7 @@ namespace Wordbase3
 																		  this.textTranslation,
 																		  this.textGreek,
 																		  this.toolBar1,
-																		  this.lblGlossary1});
+																		  this.lblGlossary});
 			this.Name = "ucGlossary";
 			this.Size = new System.Drawing.Size(640, 160);
 			this.ResumeLayout(false);
@@ -380,8 +380,6 @@ namespace Wordbase3
 			{
 				AppSettingsReader objReader = new AppSettingsReader();
 				string sDictionary = (string)objReader.GetValue("Dictionary", typeof(string));
-				// Not used:
-				string sDicFont = (string)objReader.GetValue("Font", typeof(string));
 
 				this.OpenGlossary(sDictionary);
 			}
@@ -394,7 +392,7 @@ namespace Wordbase3
 			// Copy current flashcard
 			if(e.Button.Equals(this.toolBarCopy))
 			{
-				bool bOk = this.CopyFlashCard();
+				this.CopyFlashCard();
 			}
 			// Delete current flashcard
 			if(e.Button.Equals(this.toolBarDelete))
@@ -483,9 +481,9 @@ namespace Wordbase3
 		}
 
 		// This procedure takes care of the user pressing a key in the flashcard number text box
-		private void textFlashcardNumber_KeyPress(object sender, KeyEventArgs ex)
+		private void textFlashcardNumber_KeyDown(object sender, KeyEventArgs ex)
 		{
-			if(ex.KeyValue == 13)
+			if(ex.KeyCode == Keys.Return)
 			{
 				// They entered a return, so take the number they entered in this.textFlashcardNumber
 				// and convert it to an index number by subtracting 1 from the number
@@ -519,11 +517,10 @@ namespace Wordbase3
 
 			while(cValueInString<lLengthOfString)
 			{
-				string sOne = sIn.Substring(cValueInString, 1);
+				char cGiven = sIn[cValueInString];
 				cValueInString = cValueInString + 1;
 
-				char cGiven = System.Char.Parse(sOne);
-				int i = Convert.ToInt32(cGiven);
+				int i = cGiven;
 
 				if(i>64) // Greek character
 				{
@@ -625,8 +622,8 @@ namespace Wordbase3
 		// of the text boxes has lost focus and an event about that has been sent here
 		private void SaveMePlease_Event()
 		{
-			this.mobjGlossary.SaveGreek = this.textGreek.Text.ToString();
-			this.mobjGlossary.SaveLatin = this.textTranslation.Text.ToString();
+			this.mobjGlossary.SaveGreek = this.textGreek.Text;
+			this.mobjGlossary.SaveLatin = this.textTranslation.Text;
 
 			// Set glossary changed
 			this.mobjGlossary.GlossaryChanged = true;
@@ -656,10 +653,10 @@ namespace Wordbase3
 			// Can happen that they stand on a flashcard different from 0
 			if(iFlashCardNumberCurrent != 0)
 			{
-				int ifor =  iFlashCardNumberCurrent + 1;
+				int iMergeFrom = iFlashCardNumberCurrent + 1;
 				string sMessage = "Do you want to merge glossaries?\n\n" + 
 					"Choose No if you want a new glossary. If you choose Yes the new flashcards\n" +
-					"are added to flashcard number " + ifor.ToString() + " and forwards. The previous flashcards\n" +
+					"are added to flashcard number " + iMergeFrom.ToString() + " and forwards. The previous flashcards\n" +
 					"remain unchanged.\n\n" +
 					"You are asked this question since you are not standing on flashcard 1.";
 			
@@ -966,12 +963,12 @@ namespace Wordbase3
 			// Set the corresponding name for the heading
 			if(this.miGlossaryNumber == 1)
 			{
-				this.lblGlossary1.Text = "Glossary 1: " + this.msFileName;
+				this.lblGlossary.Text = "Glossary 1: " + this.msFileName;
 				this.toolBarCopy.ToolTipText = "Copy flashcard to glossary 2";
 			}
 			else
 			{
-				this.lblGlossary1.Text = "Glossary 2: " + this.msFileName;
+				this.lblGlossary.Text = "Glossary 2: " + this.msFileName;
 				this.toolBarCopy.ToolTipText = "Copy flashcard to glossary 1";
 			}
 

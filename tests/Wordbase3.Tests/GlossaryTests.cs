@@ -38,10 +38,10 @@ namespace Wordbase3.Tests
 		[Fact]
 		public void StartShowsTheDictionaryInGlossary1AndGlossary2Empty()
 		{
-			Assert.Equal("Glossary 1: Dictionary.wbg", Get<Label>(glossary1, "lblGlossary1").Text);
+			Assert.Equal("Glossary 1: Dictionary.wbg", Get<Label>(glossary1, "lblGlossary").Text);
 			Assert.Equal("λόγος", greek1.Text);
 			Assert.Equal("word, speech, reason", Get<TextBox>(glossary1, "textTranslation").Text);
-			Assert.Equal("Glossary 2: NewGlossary2.wbg", Get<Label>(glossary2, "lblGlossary1").Text);
+			Assert.Equal("Glossary 2: NewGlossary2.wbg", Get<Label>(glossary2, "lblGlossary").Text);
 			Assert.True(glossary2.mobjGlossary.IsEmpty());
 		}
 
@@ -88,14 +88,14 @@ namespace Wordbase3.Tests
 			Answer(DialogResult.No, () => Click(glossary1, "toolBarNew"));
 			Assert.True(glossary1.mobjGlossary.IsEmpty());
 			Assert.Equal("", glossary1.mobjGlossary.FileName);
-			Assert.Equal("Glossary 1: NewGlossary1.wbg", Get<Label>(glossary1, "lblGlossary1").Text);
+			Assert.Equal("Glossary 1: NewGlossary1.wbg", Get<Label>(glossary1, "lblGlossary").Text);
 		}
 
 		[Fact]
 		public void TheDictionaryButtonOpensTheDictionary()
 		{
 			Click(glossary2, "toolBarDictionary");
-			Assert.Equal("Glossary 2: Dictionary.wbg", Get<Label>(glossary2, "lblGlossary1").Text);
+			Assert.Equal("Glossary 2: Dictionary.wbg", Get<Label>(glossary2, "lblGlossary").Text);
 			Assert.Equal("λόγος", Get<TextBox>(glossary2, "textGreek").Text);
 
 			// Cancelled, the dictionary and Open leave the shown card the one that an edit goes to
@@ -125,11 +125,11 @@ namespace Wordbase3.Tests
 		{
 			TextBox number = Get<TextBox>(glossary1, "textFlashcardNumber");
 			number.Text = "3";
-			Call(glossary1, "textFlashcardNumber_KeyPress", number, new KeyEventArgs(Keys.Enter));
+			Call(glossary1, "textFlashcardNumber_KeyDown", number, new KeyEventArgs(Keys.Enter));
 			Assert.Equal("θεός", greek1.Text);
 
 			number.Text = "three";
-			Assert.Equal(new[] { "Please enter a numberic value!" }, Answer(DialogResult.OK, () => Call(glossary1, "textFlashcardNumber_KeyPress", number, new KeyEventArgs(Keys.Enter))));
+			Assert.Equal(new[] { "Please enter a numberic value!" }, Answer(DialogResult.OK, () => Call(glossary1, "textFlashcardNumber_KeyDown", number, new KeyEventArgs(Keys.Enter))));
 			Assert.Equal("θεός", greek1.Text);
 		}
 
