@@ -601,14 +601,14 @@ namespace Wordbase3
 
 		private void SaveConfiguration()
 		{
-			StreamWriter  mstrWriter = new StreamWriter("Wordbase3.exe.config",false,Encoding.UTF8);
-			mstrWriter.WriteLine("<configuration>");
-			mstrWriter.WriteLine("  <appSettings>");
-			mstrWriter.WriteLine("    <add key=\"Dictionary\" value=\"" + System.Security.SecurityElement.Escape(msDictionary) + "\"/>");
-			mstrWriter.WriteLine("    <add key=\"Font\" value=\"" + System.Security.SecurityElement.Escape(msFont) + "\"/>");
-			mstrWriter.WriteLine("  </appSettings>");
-			mstrWriter.WriteLine("</configuration>");
-			mstrWriter.Close(); 
+			StreamWriter swConfig = new StreamWriter("Wordbase3.exe.config",false,Encoding.UTF8);
+			swConfig.WriteLine("<configuration>");
+			swConfig.WriteLine("  <appSettings>");
+			swConfig.WriteLine("    <add key=\"Dictionary\" value=\"" + System.Security.SecurityElement.Escape(msDictionary) + "\"/>");
+			swConfig.WriteLine("    <add key=\"Font\" value=\"" + System.Security.SecurityElement.Escape(msFont) + "\"/>");
+			swConfig.WriteLine("  </appSettings>");
+			swConfig.WriteLine("</configuration>");
+			swConfig.Close(); 
 		}
 
 		private void menuItem10_Click(object sender, System.EventArgs e)
@@ -622,7 +622,7 @@ namespace Wordbase3
             dlgFont.FontMustExist = true;
             dlgFont.Font = new Font(msFont, 12.0F);
 			dlgFont.ShowDialog(); 
-			this.msFont = dlgFont.Font.Name.ToString();
+			this.msFont = dlgFont.Font.Name;
 			this.ucGlossary1.MyFont = msFont;
 			this.ucGlossary2.MyFont = msFont;
 			this.ucNotepad1.MyFont = msFont;
@@ -637,10 +637,10 @@ namespace Wordbase3
 			try
 			{
 				string strApplicationVersion = Application.ProductVersion;
-				string[] strVersionString;
-				strVersionString = strApplicationVersion.Split(new Char [] {'.'});
-				string strTemp = strVersionString[0] + "." + strVersionString[1] + "." + strVersionString[2];
-				string strUrl = "http://updates.wordbase.example/wbversion.cgi?strTemp=" + strTemp;
+				string[] strVersionParts;
+				strVersionParts = strApplicationVersion.Split(new Char [] {'.'});
+				string strVersion = strVersionParts[0] + "." + strVersionParts[1] + "." + strVersionParts[2];
+				string strUrl = "http://updates.wordbase.example/wbversion.cgi?strTemp=" + strVersion;
 				System.Net.WebRequest objRequest = System.Net.HttpWebRequest.Create(strUrl);
 				System.Net.WebResponse objResponse = objRequest.GetResponse();
 				Stream objStream;
@@ -648,8 +648,8 @@ namespace Wordbase3
 
 				objStream = objResponse.GetResponseStream();
 				objReader = new StreamReader(objStream);
-				string strHtml = objReader.ReadToEnd().ToString();
-				if (String.Compare(strHtml, strTemp) > 0)
+				string strServerVersion = objReader.ReadToEnd();
+				if (String.Compare(strServerVersion, strVersion) > 0)
 				{
 					DialogResult lResult = MessageBox.Show("A new version has been released! Do you want to go\nto the homepage and download the new version?","Wordbase Greek",MessageBoxButtons.YesNo,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 					if (lResult == DialogResult.Yes)
@@ -674,8 +674,8 @@ namespace Wordbase3
 			int rndValue = rnd.Next(0,5);
 			if (rndValue == 4)
 			{
-				ThreadStart myThreadDelegat = new ThreadStart(UseCounter);
-				mthrMyThread = new Thread(myThreadDelegat);
+				ThreadStart myThreadDelegate = new ThreadStart(UseCounter);
+				mthrMyThread = new Thread(myThreadDelegate);
 				mthrMyThread.IsBackground = false;
 				mthrMyThread.Start();
 			}
