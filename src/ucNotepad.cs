@@ -13,9 +13,9 @@ namespace WordBase3
         private Wordbase3.clsGreekTextBox textNotepad;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.ToolBar toolBar1;
-        private System.Windows.Forms.ToolBarButton toolBarButton1;
-        private System.Windows.Forms.ToolBarButton toolBarButton2;
-        private System.Windows.Forms.ToolBarButton toolBarButton3;
+        private System.Windows.Forms.ToolBarButton toolBarOpen;
+        private System.Windows.Forms.ToolBarButton toolBarSave;
+        private System.Windows.Forms.ToolBarButton toolBarNew;
         private System.ComponentModel.IContainer components;
         private string msStartText;
         private string msFileName;
@@ -42,76 +42,70 @@ namespace WordBase3
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(WordBase3.ucNotepad));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(WordBase3.ucNotepad));
             this.textNotepad = new Wordbase3.clsGreekTextBox();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.toolBar1 = new System.Windows.Forms.ToolBar();
-            this.toolBarButton1 = new System.Windows.Forms.ToolBarButton();
-            this.toolBarButton2 = new System.Windows.Forms.ToolBarButton();
-            this.toolBarButton3 = new System.Windows.Forms.ToolBarButton();
+            this.toolBarOpen = new System.Windows.Forms.ToolBarButton();
+            this.toolBarSave = new System.Windows.Forms.ToolBarButton();
+            this.toolBarNew = new System.Windows.Forms.ToolBarButton();
             this.lblNotepad = new System.Windows.Forms.Label();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.textNotepad.AcceptsReturn = true;
             this.textNotepad.AcceptsTab = true;
             this.textNotepad.AutoSize = false;
-            this.textNotepad.BackColor = System.Drawing.Color.FromArgb(0xff, 0xff, 0xff);
+            this.textNotepad.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.textNotepad.Font = new System.Drawing.Font("Gentium", 12f);
             this.textNotepad.Greek = false;
-            this.textNotepad.Location = new System.Drawing.Point(8, 0x40);
-            this.textNotepad.MaxLength = 0x7530;
+            this.textNotepad.Location = new System.Drawing.Point(8, 64);
+            this.textNotepad.MaxLength = 30000;
             this.textNotepad.Multiline = true;
             this.textNotepad.Name = "textNotepad";
             this.textNotepad.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textNotepad.Size = new System.Drawing.Size(640, 0x160);
+            this.textNotepad.Size = new System.Drawing.Size(640, 352);
             this.textNotepad.TabIndex = 15;
             this.textNotepad.Text = "";
             this.imageList1.ColorDepth = System.Windows.Forms.ColorDepth.Depth8Bit;
-            this.imageList1.ImageSize = new System.Drawing.Size(0x10, 0x10);
-            this.imageList1.ImageStream = (System.Windows.Forms.ImageListStreamer) manager.GetObject("imageList1.ImageStream");
+            this.imageList1.ImageSize = new System.Drawing.Size(16, 16);
+            this.imageList1.ImageStream = (System.Windows.Forms.ImageListStreamer) resources.GetObject("imageList1.ImageStream");
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            System.Windows.Forms.ToolBar.ToolBarButtonCollection buttons = this.toolBar1.Buttons;
-            System.Windows.Forms.ToolBarButton[] buttonArray1 = new System.Windows.Forms.ToolBarButton[] { this.toolBarButton1, this.toolBarButton2, this.toolBarButton3 };
-            buttons.AddRange(buttonArray1);
-            this.toolBar1.ButtonSize = new System.Drawing.Size(0x10, 0x10);
+            this.toolBar1.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] { this.toolBarOpen, this.toolBarSave, this.toolBarNew });
+            this.toolBar1.ButtonSize = new System.Drawing.Size(16, 16);
             this.toolBar1.Dock = System.Windows.Forms.DockStyle.None;
             this.toolBar1.DropDownArrows = true;
             this.toolBar1.ImageList = this.imageList1;
-            this.toolBar1.Location = new System.Drawing.Point(8, 0x20);
+            this.toolBar1.Location = new System.Drawing.Point(8, 32);
             this.toolBar1.Name = "toolBar1";
             this.toolBar1.ShowToolTips = true;
-            this.toolBar1.Size = new System.Drawing.Size(0x48, 0x19);
-            this.toolBar1.TabIndex = 0x10;
+            this.toolBar1.Size = new System.Drawing.Size(72, 25);
+            this.toolBar1.TabIndex = 16;
             this.toolBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
-            this.toolBarButton1.ImageIndex = 0;
-            this.toolBarButton1.ToolTipText = "Open text document";
-            this.toolBarButton2.ImageIndex = 1;
-            this.toolBarButton2.ToolTipText = "Save";
-            this.toolBarButton3.ImageIndex = 2;
-            this.toolBarButton3.Text = "New document";
+            this.toolBarOpen.ImageIndex = 0;
+            this.toolBarOpen.ToolTipText = "Open text document";
+            this.toolBarSave.ImageIndex = 1;
+            this.toolBarSave.ToolTipText = "Save";
+            this.toolBarNew.ImageIndex = 2;
+            this.toolBarNew.Text = "New document";
             this.lblNotepad.BackColor = System.Drawing.SystemColors.Desktop;
             this.lblNotepad.Dock = System.Windows.Forms.DockStyle.Top;
             this.lblNotepad.Font = new System.Drawing.Font("Microsoft Sans Serif", 12f, System.Drawing.FontStyle.Bold);
             this.lblNotepad.ForeColor = System.Drawing.SystemColors.Window;
             this.lblNotepad.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.lblNotepad.Name = "lblNotepad";
-            this.lblNotepad.Size = new System.Drawing.Size(0x290, 0x17);
-            this.lblNotepad.TabIndex = 0x11;
+            this.lblNotepad.Size = new System.Drawing.Size(656, 23);
+            this.lblNotepad.TabIndex = 17;
             this.lblNotepad.Text = "Wordbase notepad";
-            base.BackColor = System.Drawing.Color.LightBlue;
-            System.Windows.Forms.Control.ControlCollection controls = base.Controls;
-            System.Windows.Forms.Control[] controlArray1 = new System.Windows.Forms.Control[] { this.lblNotepad, this.toolBar1, this.textNotepad };
-            controls.AddRange(controlArray1);
-            base.Name = "ucNotepad";
-            base.Size = new System.Drawing.Size(0x290, 0x1a8);
-            base.ResumeLayout(false);
+            this.BackColor = System.Drawing.Color.LightBlue;
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblNotepad, this.toolBar1, this.textNotepad });
+            this.Name = "ucNotepad";
+            this.Size = new System.Drawing.Size(656, 424);
+            this.ResumeLayout(false);
         }
 
         protected override void OnResize(System.EventArgs e)
         {
             base.OnResize(e);
-            int num = base.Width - 0x10;
-            int num2 = base.Height - 0x48;
-            this.textNotepad.Size = new System.Drawing.Size(num, num2);
+            this.textNotepad.Size = new System.Drawing.Size(this.Width - 16, this.Height - 72);
         }
 
         public void OpenFile()
@@ -211,22 +205,21 @@ namespace WordBase3
 
         private void MyText()
         {
-            string[] strArray = this.msFileName.Split(new char[] { '\\' });
-            int index = strArray.Length - 1;
-            this.lblNotepad.Text = "Document: " + strArray[index];
+            string[] aListName = this.msFileName.Split(new char[] { '\\' });
+            this.lblNotepad.Text = "Document: " + aListName[aListName.Length - 1];
         }
 
         private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
         {
-            if (e.Button == this.toolBarButton1)
+            if (e.Button == this.toolBarOpen)
             {
                 this.OpenFile();
             }
-            else if (e.Button == this.toolBarButton2)
+            else if (e.Button == this.toolBarSave)
             {
                 this.SaveFile();
             }
-            else if ((e.Button == this.toolBarButton3) && this.SaveCurrent())
+            else if ((e.Button == this.toolBarNew) && this.SaveCurrent())
             {
                 this.textNotepad.Text = "";
                 this.msStartText = "";

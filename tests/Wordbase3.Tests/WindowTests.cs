@@ -54,7 +54,7 @@ namespace Wordbase3.Tests
 			bool closed = true;
 			Assert.Equal(new[] { "The current notepad text has been changed!\nDo you want to save it?" }, Answer(DialogResult.Cancel, () => closed = notepad.SaveCurrent()));
 			Assert.False(closed);
-			Answer(DialogResult.No, () => Click(notepad, "toolBarButton3"));
+			Answer(DialogResult.No, () => Click(notepad, "toolBarNew"));
 			Assert.Equal("", text.Text);
 			Assert.Equal("Document: NewDocument.txt", Get<Label>(notepad, "lblNotepad").Text);
 		}
