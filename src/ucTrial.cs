@@ -185,6 +185,7 @@ namespace Wordbase3
 			// 
 			// cmbTranslate
 			// 
+			this.cmbTranslate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbTranslate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmbTranslate.ItemHeight = 16;
 			this.cmbTranslate.Items.AddRange(new object[] {
@@ -209,6 +210,7 @@ namespace Wordbase3
 			// 
 			// cmbBoxExtra
 			// 
+			this.cmbBoxExtra.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBoxExtra.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmbBoxExtra.ItemHeight = 16;
 			this.cmbBoxExtra.Items.AddRange(new object[] {
@@ -234,6 +236,7 @@ namespace Wordbase3
 			// 
 			// cmbBoxTimes
 			// 
+			this.cmbBoxTimes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbBoxTimes.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.cmbBoxTimes.ItemHeight = 16;
 			this.cmbBoxTimes.Items.AddRange(new object[] {

@@ -90,6 +90,27 @@ namespace Wordbase3.Tests
 			Assert.Equal("λόγος", Get<TextBox>(glossary1, "textGreek").Text);
 		}
 
+		[Fact]
+		public void TheSettingsOfTheTrialAndHangmanTakeATypedKeyOnlyForOneOfTheirChoices()
+		{
+			ucTrial trial = Get<ucTrial>(main, "ucTrial1");
+			ucHangman hangman = Get<ucHangman>(main, "ucHangman1");
+			Call(main, "menuItem7_Click", null, EventArgs.Empty);
+			ComboBox times = Get<ComboBox>(trial, "cmbBoxTimes");
+			Type(times, "7");
+			Assert.Equal("1 time", times.Text);
+			Type(times, "2");
+			Get<TextBox>(trial, "txtTo").Text = "1";
+			Call(trial, "cmdStartTrial_Click", null, EventArgs.Empty);
+			Assert.Equal(2, Get<int>(glossary1.mobjGlossary, "miTrialTimesToAsk"));
+
+			foreach (ComboBox box in new[] { Get<ComboBox>(trial, "cmbTranslate"), Get<ComboBox>(trial, "cmbBoxExtra"), Get<ComboBox>(hangman, "cmbBoxTimes"), Get<ComboBox>(hangman, "cmbBoxExtra"), Get<ComboBox>(hangman, "cmStepsToHanging") })
+			{
+				Type(box, "x");
+				Assert.NotEqual(-1, box.SelectedIndex);
+			}
+		}
+
 		ucHangman StartHangman(int stepsToHanging)
 		{
 			ucHangman hangman = Get<ucHangman>(main, "ucHangman1");

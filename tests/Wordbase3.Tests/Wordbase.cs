@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -47,11 +48,11 @@ namespace Wordbase3.Tests
 		}
 
 		// Sends each character to the box as a typed key (WM_CHAR)
-		public static void Type(TextBox box, string keys)
+		public static void Type(Control box, string keys)
 		{
 			foreach (char key in keys)
 			{
-				typeof(TextBox).GetMethod("WndProc", All).Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+				typeof(Control).GetMethod("WndProc", All).Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
 			}
 		}
 
@@ -87,6 +88,16 @@ namespace Wordbase3.Tests
 				timer.Dispose();
 			}
 			return texts;
+		}
+
+		// Types the file name into a file dialog and presses its Open or Save button
+		public static Action<Form> Choose(string fileName)
+		{
+			return dialog =>
+			{
+				dialog.Controls.OfType<ComboBox>().ElementAt(1).Text = fileName;
+				((Button)dialog.AcceptButton).PerformClick();
+			};
 		}
 
 		public static string TempFile(string extension, string text, Encoding encoding)
