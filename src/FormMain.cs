@@ -623,6 +623,7 @@ namespace Wordbase3
             dlgFont.Font = new Font(msFont, 12.0F);
 			dlgFont.ShowDialog(); 
 			this.msFont = dlgFont.Font.Name;
+			dlgFont.Dispose();
 			this.ucGlossary1.MyFont = msFont;
 			this.ucGlossary2.MyFont = msFont;
 			this.ucNotepad1.MyFont = msFont;
@@ -649,7 +650,8 @@ namespace Wordbase3
 				objStream = objResponse.GetResponseStream();
 				objReader = new StreamReader(objStream);
 				string strServerVersion = objReader.ReadToEnd();
-				if (String.Compare(strServerVersion, strVersion) > 0)
+				objResponse.Close();
+				if (new Version(strServerVersion) > new Version(strVersion))
 				{
 					DialogResult lResult = MessageBox.Show("A new version has been released! Do you want to go\nto the homepage and download the new version?","Wordbase Greek",MessageBoxButtons.YesNo,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 					if (lResult == DialogResult.Yes)

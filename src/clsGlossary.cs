@@ -834,18 +834,19 @@ namespace Wordbase3
 			this.msFileName = sFileName;
 			try
 			{
-				StreamWriter swOut = new StreamWriter( sFileName );
-				for( Int32 iCounter=0;iCounter<this.miMaxFlashCardNumber;iCounter++ )
+				using( StreamWriter swOut = new StreamWriter( sFileName ) )
 				{
-					//Don't save empty cards and don't save without a translation
-					//although right now there isn't any such thing as no translation
-					if( this.msFlashCard[iCounter,0] != null && this.msFlashCard[iCounter,1] != "" )
+					for( Int32 iCounter=0;iCounter<this.miMaxFlashCardNumber;iCounter++ )
 					{
-						swOut.WriteLine( this.msFlashCard[iCounter,0] );
-						swOut.WriteLine( this.msFlashCard[iCounter,1] );
+						//Don't save empty cards and don't save without a translation
+						//although right now there isn't any such thing as no translation
+						if( this.msFlashCard[iCounter,0] != null && this.msFlashCard[iCounter,1] != "" )
+						{
+							swOut.WriteLine( this.msFlashCard[iCounter,0] );
+							swOut.WriteLine( this.msFlashCard[iCounter,1] );
+						}
 					}
 				}
-				swOut.Close();
 				this.mbGlossaryChanged = false;
 				return true;
 			}

@@ -698,7 +698,7 @@ namespace Wordbase3
 				this.mobjGlossary.FlashCardNumber = iFlashCardNumberCurrent;
 
 				// See if it's a .wbg file
-				if(dlgFileOpen.FileName.EndsWith("wbg"))
+				if(dlgFileOpen.FileName.EndsWith("wbg", StringComparison.OrdinalIgnoreCase))
 				{
 					// New format
 					if(bMerge)

@@ -123,7 +123,7 @@ namespace WordBase3
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 string fileName = dialog.FileName;
-                if (dialog.FileName.EndsWith(".txt"))
+                if (dialog.FileName.EndsWith(".txt", System.StringComparison.OrdinalIgnoreCase))
                 {
                     if (this.OpenSpecifiedFile(fileName))
                     {
@@ -140,9 +140,10 @@ namespace WordBase3
 
         private bool OpenSpecifiedFile(string sFileName)
         {
-            System.IO.StreamReader reader = new System.IO.StreamReader(sFileName, System.Text.Encoding.UTF8, true);
+            System.IO.StreamReader reader = null;
             try
             {
+                reader = new System.IO.StreamReader(sFileName, System.Text.Encoding.UTF8, true);
                 this.textNotepad.Text = reader.ReadToEnd();
                 this.msStartText = this.textNotepad.Text;
                 reader.Close();
@@ -152,7 +153,10 @@ namespace WordBase3
             {
                 System.Windows.Forms.MessageBox.Show("Could not open!", "Wordbase", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
-            reader.Close();
+            if (reader != null)
+            {
+                reader.Close();
+            }
             return false;
         }
 
@@ -167,12 +171,21 @@ namespace WordBase3
             dialog.RestoreDirectory = true;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (dialog.FileName.EndsWith(".txt"))
+                if (dialog.FileName.EndsWith(".txt", System.StringComparison.OrdinalIgnoreCase))
                 {
                     this.msFileName = dialog.FileName;
-                    System.IO.StreamWriter writer = new System.IO.StreamWriter(this.msFileName, false, System.Text.Encoding.UTF8);
-                    writer.Write(this.textNotepad.Text);
-                    writer.Close();
+                    try
+                    {
+                        using (System.IO.StreamWriter writer = new System.IO.StreamWriter(this.msFileName, false, System.Text.Encoding.UTF8))
+                        {
+                            writer.Write(this.textNotepad.Text);
+                        }
+                    }
+                    catch
+                    {
+                        System.Windows.Forms.MessageBox.Show("Could not save!", "Wordbase", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                        return false;
+                    }
                     this.msStartText = this.textNotepad.Text;
                     this.MyText();
                     return true;

@@ -55,6 +55,9 @@ namespace Wordbase3.Tests
 		[Fact]
 		public void AGrwGlossaryOpensWithItsGreekConvertedAndAWbgMergesFromTheCurrentCard()
 		{
+			// A .WBG is a Wordbase 3 glossary too
+			Answer(DialogResult.OK, () => Click(glossary2, "toolBarOpen"), Choose(TempFile(".WBG", "ὕδωρ\nwater\n", Encoding.UTF8)));
+			Assert.Equal("ὕδωρ", Card(glossary2.mobjGlossary, 0));
 			Call(glossary2, "OpenOldFile", TempFile(".grw", "l1ogos\r\nword\r\n42h 42i 52y 53y 16v 26v\r\nwho\r\n", Encoding.UTF7));
 			Assert.Equal("λόγος", Card(glossary2.mobjGlossary, 0));
 			Assert.Equal("ἣ ἳ ὒ ὖ ῴ ῲ", Card(glossary2.mobjGlossary, 1));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -57,6 +58,23 @@ namespace Wordbase3.Tests
 			Answer(DialogResult.No, () => Click(notepad, "toolBarNew"));
 			Assert.Equal("", text.Text);
 			Assert.Equal("Document: NewDocument.txt", Get<Label>(notepad, "lblNotepad").Text);
+		}
+
+		[Fact]
+		public void TheNotepadSavesAndOpensATextFileWhateverTheCaseOfItsExtensionAndSaysWhenItCannot()
+		{
+			WordBase3.ucNotepad notepad = Get<WordBase3.ucNotepad>(main, "ucNotepad1");
+			clsGreekTextBox text = Get<clsGreekTextBox>(notepad, "textNotepad");
+			text.Text = "ὁ λόγος";
+			Assert.Equal(new[] { "Save As", "Could not save!" }, Answer(DialogResult.OK, () => Click(notepad, "toolBarSave"), Choose(Path.Combine(temporary, "missing", "notes.txt"))));
+			string saved = Path.Combine(temporary, "NOTES.TXT");
+			Answer(DialogResult.OK, () => Click(notepad, "toolBarSave"), Choose(saved));
+			Assert.Equal("ὁ λόγος", File.ReadAllText(saved));
+
+			Click(notepad, "toolBarNew");
+			Answer(DialogResult.OK, () => Click(notepad, "toolBarOpen"), Choose(saved));
+			Assert.Equal("ὁ λόγος", text.Text);
+			Assert.Equal(new[] { "Could not open!" }, Answer(DialogResult.OK, () => Assert.False((bool)Call(notepad, "OpenSpecifiedFile", Path.Combine(temporary, "missing.txt")))));
 		}
 
 		[Fact]
@@ -120,12 +138,20 @@ namespace Wordbase3.Tests
 		[Fact]
 		public void TheVersionCheckOffersTheHomepageWhenTheServerNamesANewerVersion()
 		{
+			string offer = "A new version has been released! Do you want to go\nto the homepage and download the new version?";
+			Assert.Equal(new[] { offer }, CheckForANewVersion("3.1.0"));
+			Assert.Equal(new[] { offer }, CheckForANewVersion("10.0.0"));
+		}
+
+		// Runs the version check against the update-server stand-in naming the newest version
+		List<string> CheckForANewVersion(string newest)
+		{
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
 			int port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
 			string stub = Path.Combine(directory, "../../../../../stubs/update_server.py");
-			using (Process server = Process.Start(new ProcessStartInfo("python3", "\"" + stub + "\" 3.1.0 " + port) { UseShellExecute = false }))
+			using (Process server = Process.Start(new ProcessStartInfo("python3", "\"" + stub + "\" " + newest + " " + port) { UseShellExecute = false }))
 			{
 				try
 				{
@@ -135,7 +161,7 @@ namespace Wordbase3.Tests
 					}
 					Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
 					WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
-					Assert.Equal(new[] { "A new version has been released! Do you want to go\nto the homepage and download the new version?" }, Answer(DialogResult.No, () => Call(main, "UseCounter")));
+					return Answer(DialogResult.No, () => Call(main, "UseCounter"));
 				}
 				finally
 				{
